@@ -3218,8 +3218,8 @@ namespace RFSynth
                 {
                       filename = saveFileDialog1.FileName;
                       mSequenceIO.SequenceLength = (uint)ud_SeqLength.Value;
-                      mSequenceIO.DwellTime = (uint)udSeqDwell.Value;
-                      mSequenceIO.IdleTime = (uint)ud_SeqIdle.Value;
+                      mSequenceIO.DwellTime = (uint)(udSeqDwell.Value * 1000);
+                      mSequenceIO.IdleTime = (uint)(ud_SeqIdle.Value * 1000);
                       mSequenceIO.SequenceStart = (uint)ud_SeqStart.Value;
                       // Clears a fixed 50 slots in the export buffer before copying the first
                       // SequenceLength entries.

@@ -12,10 +12,10 @@ namespace FenriRix
 		public int MaxPowerLevel;
 		public bool HasChirp;
 		public uint DevSerialNumber;
-		public string CalmelinSerialNumber;
-		public string CalmelinModel;
+		public string VnxSerialNumber;
+		public string VnxModel;
 		public ulong MAC_Address;
-		public string CalmelinSwversion;
+		public string VnxSwversion;
 	}
 
 	public struct Sequence

@@ -1,0 +1,164 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using FenriRix;
+using RFSynth;
+using TeldenexMain;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace RFSynth.Tests
+{
+    /// <summary>
+    /// The main window shown with the simulated unit of stubs/teldenex plugged in (or not), driven
+    /// from the test's thread the way a user drives it.
+    /// </summary>
+    public sealed class Rig : IDisposable
+    {
+        public readonly FormRFSynth Form;
+        public readonly string DeviceFile = Path.Combine(Path.GetTempPath(), "teldenex-test-unit");
+
+        public Rig(string productId = "1254")
+        {
+            Plug(productId);
+            Environment.SetEnvironmentVariable("TELDENEX_DEVICE", DeviceFile);
+            FormRFSynth.IPTabShowing = true;
+            Form = new FormRFSynth();
+            Form.Show();
+            Pump(300);
+        }
+
+        public Teldenex Unit { get { return FormRFSynth.TeldenexDevice; } }
+        public TeldenexState State { get { return Unit.TeldenexState; } }
+
+        public void Plug(string productId)
+        {
+            if (productId == null) File.Delete(DeviceFile);
+            else File.WriteAllText(DeviceFile, productId);
+        }
+
+        public T Get<T>(string name) where T : Control
+        {
+            return (T)Form.Controls.Find(name, true).Single();
+        }
+
+        public NumericUpDown Spin(string name) { return Get<NumericUpDown>(name); }
+
+        public void Click(string name)
+        {
+            Control control = Get<Control>(name);
+            if (control is Button) ((Button)control).PerformClick();
+            else ((RadioButton)control).PerformClick();
+        }
+
+        public NumericEntryTextBox StepBox(string panel)
+        {
+            return Get<Panel>(panel).Controls.OfType<NumericEntryTextBox>().Single();
+        }
+
+        public OnOffIndicator Lamp { get { return Form.Controls.OfType<OnOffIndicator>().Single(); } }
+
+        public string Status { get { return Form.Controls.OfType<StatusStrip>().Single().Items["sslblDevice1"].Text; } }
+
+        /// <summary>The menu item under menu with the given text.</summary>
+        public ToolStripMenuItem Menu(string menu, string item)
+        {
+            ToolStripMenuItem top = Form.Controls.OfType<MenuStrip>().Single().Items.OfType<ToolStripMenuItem>().Single(i => i.Text == menu);
+            return top.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == item);
+        }
+
+        public void Pump(int ms)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (watch.ElapsedMilliseconds < ms)
+            {
+                Application.DoEvents();
+                Thread.Sleep(5);
+            }
+        }
+
+        public void WaitFor(Func<bool> condition, int ms = 8000)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                Assert.True(watch.ElapsedMilliseconds < ms, "timed out");
+                Application.DoEvents();
+                Thread.Sleep(5);
+            }
+        }
+
+        /// <summary>
+        /// Runs action; when a modal form matching the test comes up, handle runs on it from a
+        /// timer inside the modal loop. Returns what handle returned.
+        /// </summary>
+        public string OnModal(Action action, Func<Form, bool> match, Func<Form, string> handle)
+        {
+            string seen = null;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                Form modal = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Modal && match(f));
+                if (modal != null && seen == null)
+                {
+                    timer.Stop();
+                    seen = handle(modal);
+                }
+            };
+            timer.Start();
+            action();
+            timer.Stop();
+            timer.Dispose();
+            return seen;
+        }
+
+        /// <summary>Runs action and closes the message box it shows; returns the box's text.</summary>
+        public string MessageOf(Action action)
+        {
+            return OnModal(action, f => f.GetType().Name == "MessageBoxForm", f =>
+            {
+                string text = (string)Field(f, "msgbox_text");
+                f.Close();
+                return text;
+            });
+        }
+
+        /// <summary>Runs action, which shows the form's open or save dialog, and picks path in it.</summary>
+        public void PickFile(Action action, string dialogField, string path)
+        {
+            FileDialog dialog = (FileDialog)Field(Form, dialogField);
+            OnModal(action, f => true, f =>
+            {
+                ((ComboBox)Field(dialog, "fileNameComboBox")).Text = path;
+                ((Button)Field(dialog, "openSaveButton")).PerformClick();
+                return path;
+            });
+        }
+
+        public static object Field(object owner, string name)
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null) return field.GetValue(owner);
+            }
+            throw new MissingFieldException(name);
+        }
+
+        public void Dispose()
+        {
+            // The watch timer is not among the form's components, so closing leaves it running.
+            ((System.Windows.Forms.Timer)Field(Form, "watchTimer")).Enabled = false;
+            Form.Close();
+            Form.Dispose();
+            File.Delete(DeviceFile);
+            Pump(50);
+        }
+    }
+}
