@@ -84,9 +84,9 @@ namespace RFSynth
        private string DualVCOString = " ";
        public static bool IPTabShowing = true;
        /// <summary>
-       /// Starts at 1 and is then navigated as a zero-based element index.
+       /// Zero-based index of the sequence element shown, and written by Add.
        /// </summary>
-       private uint  CurrentSequenceElement = 1;
+       private uint  CurrentSequenceElement = 0;
 
        private string progTitle = "Lab Brick Microwave Signal Generator";
        // 0x10000000   48 MHz timebase
@@ -1353,7 +1353,7 @@ namespace RFSynth
              DualVCOFrequency = (decimal)11000.0;
              DualVCOString = "11.0 GHz";
          }
-         else if (ModelID == "LMS-421")
+         else if (ModelID == "LMS-421D")
          {
              DualVCOFrequency = (decimal)125.0;
              DualVCOString = "125.0 MHz";
@@ -1788,10 +1788,8 @@ namespace RFSynth
             }
             ud_SeqStart.Value = tempSeqValue + 1; // UI one-based vs array zero based offset 
 
-            CurrentSequenceElement = 1;
-            // CurrentSequenceElement is 1 here, but it is shown as zero-based index 0, which
-            // displays as entry 1.
-            ShowSequenceElement(CurrentSequenceElement - 1);
+            CurrentSequenceElement = 0;
+            ShowSequenceElement(CurrentSequenceElement);
 
          }
             if(mTeldenexState.HasEthernet)

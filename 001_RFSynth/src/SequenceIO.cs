@@ -31,9 +31,10 @@ namespace TeldenexMain
         }
 
         /// <summary>
-        /// Loads a file and clamps each value into its range. maxIdle and maxDwell are in seconds,
-        /// fMin and fMax in 10 Hz units, maxPower in quarter dB. A file that can't be read or
-        /// parsed is reported and leaves this object as it was.
+        /// Loads a file and clamps each value into its range; a power level to 0..255, all that an
+        /// element holds. maxIdle and maxDwell are in seconds, fMin and fMax in 10 Hz units,
+        /// maxPower in quarter dB. A file that can't be read or parsed is reported and leaves this
+        /// object as it was.
         /// </summary>
         public void ImportSequence(string filename, uint maxIdle, uint maxDwell, uint size, uint fMin, uint fMax, uint maxPower)
         {
@@ -52,7 +53,7 @@ namespace TeldenexMain
                     decimal freq = Decimal.Parse(fields[0], CultureInfo.InvariantCulture) * 100000M;
                     decimal level = maxPower - Decimal.Parse(fields[1], CultureInfo.InvariantCulture) * 4M;
                     seq[i].Frequency10Hz = (uint)Math.Min(Math.Max(freq, fMin), fMax);
-                    seq[i].PowerLevel = (byte)Math.Min(Math.Max(level, 0M), maxPower);
+                    seq[i].PowerLevel = (byte)Math.Min(Math.Max(level, 0M), Byte.MaxValue);
                     seq[i].ControlPower = fields[2].Trim() == "1";
                 }
             }

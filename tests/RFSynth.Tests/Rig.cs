@@ -56,6 +56,13 @@ namespace RFSynth.Tests
             else ((RadioButton)control).PerformClick();
         }
 
+        /// <summary>Shows the tab with the given text, as a click on it does.</summary>
+        public void Tab(string text)
+        {
+            TabControl tabs = Get<TabControl>("tabControl1");
+            tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(p => p.Text == text);
+        }
+
         public NumericEntryTextBox StepBox(string panel)
         {
             return Get<Panel>(panel).Controls.OfType<NumericEntryTextBox>().Single();
@@ -141,6 +148,19 @@ namespace RFSynth.Tests
             });
         }
 
+        /// <summary>Adds one sequence element with Add for each frequency and power, then moves on.</summary>
+        public void AddEntries(params decimal[] mhzAndDbm)
+        {
+            Tab("Sequence Mode");
+            for (int i = 0; i < mhzAndDbm.Length; i += 2)
+            {
+                Spin("udFreq").Value = mhzAndDbm[i];
+                Spin("udPower").Value = mhzAndDbm[i + 1];
+                Click("btn_SeqEnter");
+                Click("btn_SeqNext");
+            }
+        }
+
         public static object Field(object owner, string name)
         {
             for (Type type = owner.GetType(); type != null; type = type.BaseType)
@@ -155,8 +175,11 @@ namespace RFSynth.Tests
         {
             // The watch timer is not among the form's components, so closing leaves it running.
             ((System.Windows.Forms.Timer)Field(Form, "watchTimer")).Enabled = false;
-            Form.Close();
-            Form.Dispose();
+            if (!Form.IsDisposed)
+            {
+                Form.Close();
+                Form.Dispose();
+            }
             File.Delete(DeviceFile);
             Pump(50);
         }
