@@ -247,10 +247,9 @@ namespace RFSynth.Tests
         [Fact]
         public void SequenceSavedAndOpenedComesBackInWindowAndUnit()
         {
-            string path = Path.Combine(Path.GetTempPath(), "rfsynth-test.seq");
-            File.Delete(path);
             using (Rig rig = new Rig())
             {
+                string path = Path.Combine(rig.Folder, "test.seq");
                 rig.AddEntries(1000M, 0M, 1100.25M, -2.5M, 1200M, -4M);
                 rig.Spin("udSeqDwell").Value = 0.5M;
                 rig.Spin("ud_SeqIdle").Value = 1.25M;
@@ -273,13 +272,13 @@ namespace RFSynth.Tests
                 Assert.Equal(50, rig.State.Sequence[1].PowerLevel);
                 Assert.True(rig.State.Sequence[1].ControlPower);
             }
-            File.Delete(path);
         }
 
         [Fact]
         public void SavedSettingsSurviveUnplugging()
         {
-            using (Rig rig = new Rig())
+            // A BLX-403-20, so that what it saves stays away from the other tests' BLX-403.
+            using (Rig rig = new Rig("1256"))
             {
                 rig.Spin("udFreq").Value = 1234.5M;
                 rig.Menu("&File", "&Save Settings").PerformClick();
@@ -287,8 +286,8 @@ namespace RFSynth.Tests
 
                 rig.Plug(null);
                 rig.WaitFor(() => rig.Status == "Device Not Present");
-                rig.Plug("1254");
-                rig.WaitFor(() => rig.Status == "Serial Number: 31234");
+                rig.Plug("1256");
+                rig.WaitFor(() => rig.Status == "Serial Number: 31235");
                 Assert.Equal(1234.5M, rig.Spin("udFreq").Value);
             }
         }
@@ -296,7 +295,7 @@ namespace RFSynth.Tests
         [Fact]
         public void ExitDuringSweepStopsItAndCloses()
         {
-            using (Rig rig = new Rig())
+            using (Rig rig = new Rig("1256"))
             {
                 rig.Spin("udStartStep").Value = 2400M;
                 rig.Spin("udEndStep").Value = 2500M;

@@ -22,10 +22,14 @@ namespace RFSynth.Tests
     {
         public readonly FormRFSynth Form;
         public readonly string DeviceFile = Path.Combine(Path.GetTempPath(), "teldenex-test-unit");
+        /// <summary>An empty folder for the test's files, removed with the rig.</summary>
+        public readonly string Folder = Path.Combine(Path.GetTempPath(), "rfsynth-tests");
 
         public Rig(string productId = "1254")
         {
             Plug(productId);
+            if (Directory.Exists(Folder)) Directory.Delete(Folder, true);
+            Directory.CreateDirectory(Folder);
             Environment.SetEnvironmentVariable("TELDENEX_DEVICE", DeviceFile);
             FormRFSynth.IPTabShowing = true;
             Form = new FormRFSynth();
@@ -102,20 +106,23 @@ namespace RFSynth.Tests
 
         /// <summary>
         /// Runs action; when a modal form matching the test comes up, handle runs on it from a
-        /// timer inside the modal loop. Returns what handle returned.
+        /// timer inside the modal loop, until it returns other than null, which is returned. A
+        /// modal form still open after 10 s is closed, so a test fails instead of hanging.
         /// </summary>
         public string OnModal(Action action, Func<Form, bool> match, Func<Form, string> handle)
         {
             string seen = null;
+            Stopwatch watch = Stopwatch.StartNew();
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
             timer.Interval = 50;
             timer.Tick += delegate
             {
-                Form modal = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Modal && match(f));
-                if (modal != null && seen == null)
+                Form[] modals = Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToArray();
+                Form modal = modals.FirstOrDefault(match);
+                if (seen == null && modal != null) seen = handle(modal);
+                if (watch.ElapsedMilliseconds > 10000)
                 {
-                    timer.Stop();
-                    seen = handle(modal);
+                    foreach (Form f in modals) f.Close();
                 }
             };
             timer.Start();
@@ -140,12 +147,17 @@ namespace RFSynth.Tests
         public void PickFile(Action action, string dialogField, string path)
         {
             FileDialog dialog = (FileDialog)Field(Form, dialogField);
-            OnModal(action, f => true, f =>
+            // Mono's file view hangs closing on a folder with pictures; open the file's own folder.
+            dialog.InitialDirectory = Path.GetDirectoryName(path);
+            string picked = OnModal(action, f => true, f =>
             {
+                Button accept = (Button)Field(dialog, "openSaveButton");
+                if (!accept.CanSelect) return null;
                 ((ComboBox)Field(dialog, "fileNameComboBox")).Text = path;
-                ((Button)Field(dialog, "openSaveButton")).PerformClick();
+                accept.PerformClick();
                 return path;
             });
+            Assert.Equal(path, picked);
         }
 
         /// <summary>Adds one sequence element with Add for each frequency and power, then moves on.</summary>
@@ -181,6 +193,7 @@ namespace RFSynth.Tests
                 Form.Dispose();
             }
             File.Delete(DeviceFile);
+            Directory.Delete(Folder, true);
             Pump(50);
         }
     }
