@@ -254,8 +254,11 @@ namespace RFSynth
          mnu.Items.Add(itemFile);
        
        
+         // Mono's ToolStripMenuItem(text, image, onClick, shortcutKeys) drops the keys, so each
+         // item is given them again before it is added to its menu.
          MenuitemFileOpen = new ToolStripMenuItem("&Open Sequence", null,
                                          new EventHandler(OnFileOpen), Keys.O | Keys.Control);
+         MenuitemFileOpen.ShortcutKeys = Keys.O | Keys.Control;
          itemFile.DropDownItems.Add(MenuitemFileOpen);
 
          ProfileSaveitem = new ToolStripMenuItem("&Save Sequence", null,
@@ -265,6 +268,7 @@ namespace RFSynth
 
          itemSaveSettings = new ToolStripMenuItem("&Save Settings", null,
                                          new EventHandler(SaveSettings), Keys.S | Keys.Control);
+         itemSaveSettings.ShortcutKeys = Keys.S | Keys.Control;
          itemFile.DropDownItems.Add(itemSaveSettings);
 
          ToolStripMenuItem itemExit = new ToolStripMenuItem("E&xit", null,
@@ -280,10 +284,12 @@ namespace RFSynth
          
          itemExit = new ToolStripMenuItem("RF On", null,
                                          new EventHandler(RFOn_Click), Keys.F4);
+         itemExit.ShortcutKeys = Keys.F4;
          itemControl.DropDownItems.Add(itemExit);
 
          itemExit = new ToolStripMenuItem("RF Off", null,
                                          new EventHandler(RFOff_Click), Keys.F5);
+         itemExit.ShortcutKeys = Keys.F5;
          itemControl.DropDownItems.Add(itemExit);
 
          ToolStripSeparator CsepMenu = new ToolStripSeparator();
@@ -294,18 +300,22 @@ namespace RFSynth
          
          itemExit = new ToolStripMenuItem("Frequency Up", null,
                                          new EventHandler(UpFreqFromMenu), Keys.F9);
+         itemExit.ShortcutKeys = Keys.F9;
          itemControl.DropDownItems.Add(itemExit);
 
          itemExit = new ToolStripMenuItem("Frequency Down", null,
                                          new EventHandler(DownFreqFromMenu), Keys.F10);
+         itemExit.ShortcutKeys = Keys.F10;
          itemControl.DropDownItems.Add(itemExit);
 
          itemExit = new ToolStripMenuItem("Power Up", null,
                                          new EventHandler(UpPowerFromMenu), Keys.F11);
+         itemExit.ShortcutKeys = Keys.F11;
          itemControl.DropDownItems.Add(itemExit);
 
          itemExit = new ToolStripMenuItem("Power Down", null,
                                          new EventHandler(DownPowerFromMenu), Keys.F12);
+         itemExit.ShortcutKeys = Keys.F12;
          itemControl.DropDownItems.Add(itemExit);
 
          CsepMenu = new ToolStripSeparator();
@@ -313,24 +323,29 @@ namespace RFSynth
 
          itemSweepOnce = new ToolStripMenuItem("Sweep One Time", null,
                                          new EventHandler(StartStepOnceFromMenu), Keys.F6);
+         itemSweepOnce.ShortcutKeys = Keys.F6;
          itemControl.DropDownItems.Add(itemSweepOnce);
 
          itemSweepRepeat = new ToolStripMenuItem("Sweep Repeat", null,
                                          new EventHandler(StartStepRepeatFromMenu), Keys.F7);
+         itemSweepRepeat.ShortcutKeys = Keys.F7;
          itemControl.DropDownItems.Add(itemSweepRepeat);
 
          itemSweepStop = new ToolStripMenuItem("Stop Sweep", null,
                                          new EventHandler(StopStepFromMenu), Keys.F8);
+         itemSweepStop.ShortcutKeys = Keys.F8;
 
          itemControl.DropDownItems.Add(itemSweepStop);
 
          itemXRef = new ToolStripMenuItem("External Reference", null,
                                          new EventHandler(SetReferenceOsc), Keys.F3);
+         itemXRef.ShortcutKeys = Keys.F3;
          itemControl.DropDownItems.Add(itemXRef);
 
 
          itemPulseMod = new ToolStripMenuItem("External Pulse Mod.", null,
                                          new EventHandler(SetPulseSrc), Keys.F2);
+         itemPulseMod.ShortcutKeys = Keys.F2;
          itemControl.DropDownItems.Add(itemPulseMod);
 
          itemXSweepCtrlMod = new ToolStripMenuItem("External Sweep Ctrl.", null,
@@ -344,6 +359,7 @@ namespace RFSynth
          
          itemExit = new ToolStripMenuItem("Help", null,
                                          new EventHandler(ShowHelpFromMenu), Keys.F1);
+         itemExit.ShortcutKeys = Keys.F1;
          itemHelp.DropDownItems.Add(itemExit);
 
          itemExit = new ToolStripMenuItem("About", null,

@@ -109,7 +109,7 @@ namespace RFSynth.Tests
         {
             using (Rig rig = new Rig())
             {
-                rig.Menu("&Control", "RF Off").PerformClick();
+                rig.Key(Keys.F5);
                 rig.Unit.GetRF_On();
                 Assert.False(rig.State.RF_On);
 
@@ -342,7 +342,7 @@ namespace RFSynth.Tests
             Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", viewer);
             using (Rig rig = new Rig())
             {
-                rig.Menu("&Help", "Help").PerformClick();
+                rig.Key(Keys.F1);
                 rig.WaitFor(() => File.Exists(record) && File.ReadAllText(record).Trim() != "");
                 Assert.Equal("LMS.chm", File.ReadAllText(record).Trim());
                 Assert.True(File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LMS.chm")));

@@ -83,6 +83,13 @@ namespace RFSynth.Tests
             return top.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == item);
         }
 
+        /// <summary>Presses keys in the frequency box, as the form's shortcut handling sees them.</summary>
+        public void Key(Keys keys)
+        {
+            object[] args = { Message.Create(Spin("udFreq").Handle, 0x100 /* WM_KEYDOWN */, (IntPtr)keys, IntPtr.Zero), keys };
+            typeof(Control).GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Form, args);
+        }
+
         public void Pump(int ms)
         {
             Stopwatch watch = Stopwatch.StartNew();
