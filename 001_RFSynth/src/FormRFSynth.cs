@@ -844,6 +844,8 @@ namespace RFSynth
          if (udStartStep.Value == udEndStep.Value)
          {
             MessageBox.Show("Sweep Mode can't be performed because the start and end frequencies are the same.", "Sweep Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+               rbOneTime.Enabled = true;
+               rbRepeat.Enabled = true;
                return;
          }
 
@@ -903,6 +905,7 @@ namespace RFSynth
              QuickSweep = true;
          }
          isStepping = true;
+         DoneSweep = false;
          udFreq.Enabled = false;
          SweepModeActive = true;        
 
@@ -1146,11 +1149,13 @@ namespace RFSynth
               }   
           }
 
-          // DoneSweep re-enables the frequency box but leaves isStepping as it is. The flag stays
-          // set only while the displayed frequency equals the sweep end value.
+          // DoneSweep re-enables the frequency box and clears isStepping, so a new frequency is
+          // sent again. The flag stays set only while the displayed frequency equals the sweep end
+          // value, and each start clears it.
           if (DoneSweep == true)
           {
               udFreq.Enabled = true;
+              isStepping = false;
               if( BLX_403 || BLX_403_20)
               {
                   if(isSequence)
@@ -1484,7 +1489,7 @@ namespace RFSynth
             // force device to start frequency and update UI spinbox
             udStartStep.Value = udStartStep.Minimum;
             StartFStart = udStartStep.Minimum;
-            TeldenexDevice.SetStartFrequency((uint)StartFStart);
+            TeldenexDevice.SetStartFrequency((uint)(StartFStart * (decimal)10.0));
          }
 
          if ((StartFEnd >= udEndStep.Minimum) && (StartFEnd <= udEndStep.Maximum))
@@ -1496,7 +1501,7 @@ namespace RFSynth
             // force device to end frequency and update UI spinbox
             udEndStep.Value = udEndStep.Maximum;
             StartFEnd = udEndStep.Maximum;
-            TeldenexDevice.SetEndFrequency((uint)StartFEnd);
+            TeldenexDevice.SetEndFrequency((uint)(StartFEnd * (decimal)10.0));
          }
 
 
@@ -1575,7 +1580,7 @@ namespace RFSynth
             else
             {
                 udDwell.Value = 0.01M;
-                TeldenexDevice.SetSweepTime(100);  // special case for ~100ms min dwell time
+                TeldenexDevice.SetSweepTime(10);  // special case for 10ms min dwell time
             }
              udDwell.Minimum = 0.01M; 
              if(IdleTime < 0)
@@ -1594,7 +1599,7 @@ namespace RFSynth
             else
             {
                 udDwell.Value = 0.001M;
-                TeldenexDevice.SetSweepTime(10);  // special case for 10ms min dwell time
+                TeldenexDevice.SetSweepTime(1);  // special case for 1ms min dwell time
             }
              udDwell.Minimum = 0.001M; 
          }
@@ -1798,7 +1803,7 @@ namespace RFSynth
             tempSeqValue = Convert.ToDecimal(mTeldenexState.SequenceStart);
             if(tempSeqValue > Convert.ToDecimal(mTeldenexState.SequenceMaxLength - 1)) // starts at zero for internal limits (0-49), user from 1-50 unless sequence is empty
             {
-                tempSeqValue = Convert.ToDecimal((mTeldenexState.SequenceMaxLength -1)); // prevent memory overruns, no sequence integrity check on inbound set
+                tempSeqValue = 0; // prevent memory overruns, no sequence integrity check on inbound set
                 TeldenexDevice.SetSequenceStart(0);
                 mTeldenexState.SequenceStart = 0;
             }
@@ -2610,6 +2615,7 @@ namespace RFSynth
               ChirpOnceBtn.Enabled = false;  
 
               isStepping = true;
+              DoneSweep = false;
               udFreq.Enabled = false;
               udFreq.Value = ChirpStart_MHz.Value;
               ChirpModeActive = true;
@@ -2638,6 +2644,7 @@ namespace RFSynth
                   }
 
                   isStepping = true;
+                  DoneSweep = false;
                   udFreq.Enabled = false;
                   udFreq.Value = ChirpStart_MHz.Value;
                   ChirpModeActive = true;
@@ -2904,6 +2911,7 @@ namespace RFSynth
              QuickSweep = true;
          }
          isStepping = true;
+         DoneSweep = false;
          udFreq.Enabled = false;
          // The power box is locked as well, and the watch timer shows the device power while
          // isSequence is set.
@@ -3060,9 +3068,8 @@ namespace RFSynth
 
       private void btn_SeqNext_Click(object sender, EventArgs e)
       {
-         // Can reach SequenceMaxLength, one past the last index. ShowSequenceElement then returns
-         // without changing the labels.
-         if( CurrentSequenceElement < mTeldenexState.SequenceMaxLength)
+         // Stops at the last index, SequenceMaxLength - 1.
+         if( CurrentSequenceElement < mTeldenexState.SequenceMaxLength - 1)
          {
             CurrentSequenceElement++;
          }
@@ -3210,14 +3217,15 @@ namespace RFSynth
                               System.Threading.Thread.Sleep(5);
                           }
                       }
-                      // Keeps the displayed element within the new length.
+                      // Keeps the displayed element within the new length; an empty sequence shows
+                      // the first entry.
                       if (CurrentSequenceElement < ud_SeqLength.Value)
                       {
                           ShowSequenceElement(CurrentSequenceElement);
                       }
                       else
                       {
-                          CurrentSequenceElement = (uint)ud_SeqLength.Value - 1;
+                          CurrentSequenceElement = (uint)Math.Max(ud_SeqLength.Value - 1, 0M);
                           ShowSequenceElement(CurrentSequenceElement);
                       }
                   }
@@ -4593,7 +4601,7 @@ namespace RFSynth
           this.ud_SeqStart.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F);
           this.ud_SeqStart.Location = new System.Drawing.Point(191, 99);
           this.ud_SeqStart.Maximum = new decimal(new int[] {
-            49,
+            50,
             0,
             0,
             0});

@@ -265,12 +265,17 @@ namespace FenriRix
                                 mHandle.Close();
                             }
                         }
+                        else
+                        {
+                            mHandle.Close();
+                        }
                     }
                 }
                 else
                 {
                     // A detail failure on any interface aborts the whole search with an exception,
-                    // and the device info list is then not destroyed.
+                    // after the device info list is destroyed.
+                    HIDImports.SetupDiDestroyDeviceInfoList(info);
                     throw new Exception("SetupDiGetDeviceInterfaceDetail failed on index " + index.ToString());
                 }
 
@@ -494,6 +499,20 @@ namespace FenriRix
                     mTeldenexState.DwellTime = ReportToDword(buff);
                     mReadDone.Set();
                     Debug.WriteLine("Dwell Time Report: " + report.ToString() + " Value: " + mTeldenexState.DwellTime.ToString());
+                    break;
+
+                case InputReport.FStart:
+                    // FStart and FStop replies are in 100 kHz units; they are kept in 10 Hz units,
+                    // as DSSStart and DSSStop are.
+                    mTeldenexState.SweepStart = ReportToUInt32(buff) * 10000;
+                    mReadDone.Set();
+                    Debug.WriteLine("Start Frequency Report: " + report.ToString() + " Value: " + mTeldenexState.SweepStart.ToString());
+                    break;
+
+                case InputReport.FStop:
+                    mTeldenexState.SweepEnd = ReportToUInt32(buff) * 10000;
+                    mReadDone.Set();
+                    Debug.WriteLine("End Frequency Report: " + report.ToString() + " Value: " + mTeldenexState.SweepEnd.ToString());
                     break;
 
                 case InputReport.DSSStart:

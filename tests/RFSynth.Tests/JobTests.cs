@@ -146,6 +146,11 @@ namespace RFSynth.Tests
                 Assert.False(rig.Spin("udFreq").Enabled);
                 rig.WaitFor(() => rig.Spin("udFreq").Value == 2410M && rig.Spin("udFreq").Enabled);
                 Assert.False(rig.State.SweepActive);
+
+                // After the sweep the frequency box sets the unit again.
+                rig.Spin("udFreq").Value = 2405M;
+                rig.Unit.GetFrequencyRes10Hz();
+                Assert.Equal(240500000u, rig.State.Frequency_R10Hz);
             }
         }
 
@@ -217,6 +222,8 @@ namespace RFSynth.Tests
                 rig.WaitFor(() => rig.State.SweepActive && rig.State.SweepRepeat);
                 rig.Unit.GetFStartRes10Hz();
                 Assert.Equal(300000000u, rig.State.SweepStart);
+                rig.Unit.GetEndFrequency();
+                Assert.Equal(310000000u, rig.State.SweepEnd);
 
                 rig.Click("ChirpStopBtn");
                 rig.WaitFor(() => !rig.State.SweepActive);

@@ -75,6 +75,41 @@ namespace RFSynth.Tests
         }
 
         [Fact]
+        public void ConnectPutsOutOfRangeSettingsBackInRange()
+        {
+            using (Rig rig = new Rig("1256"))
+            {
+                rig.Unit.SetFStartRes10Hz(10000000);
+                rig.Unit.SetFStopRes10Hz(10000000);
+                rig.Unit.SetSequenceStart(70);
+                rig.Unit.SaveSettings();
+                rig.Plug(null);
+                rig.WaitFor(() => rig.Status == "Device Not Present");
+                rig.Plug("1256");
+                rig.WaitFor(() => rig.Status == "Serial Number: 31235");
+
+                rig.Unit.GetFStartRes10Hz();
+                Assert.Equal(50000000u, rig.State.SweepStart);
+                rig.Unit.GetFStopFreqRes10Hz();
+                Assert.Equal(4000000000u, rig.State.SweepEnd);
+                Assert.Equal(50M, rig.Spin("ud_SeqStart").Value);
+            }
+        }
+
+        [Fact]
+        public void AddOnTheLastEntryEndsTheSequenceThere()
+        {
+            using (Rig rig = new Rig())
+            {
+                rig.Tab("Sequence Mode");
+                for (int i = 0; i < 60; i++) rig.Click("btn_SeqNext");
+                rig.Click("btn_SeqEnter");
+                Assert.Equal(50M, rig.Spin("ud_SeqLength").Value);
+                Assert.Equal("50", rig.Get<Label>("lbl_SeqEntry").Text);
+            }
+        }
+
+        [Fact]
         public void SweepRefusals()
         {
             using (Rig rig = new Rig())
@@ -166,7 +201,7 @@ namespace RFSynth.Tests
                 Assert.Equal(2M, rig.Spin("ud_SeqLength").Value);
                 Assert.Equal(0.01M, rig.Spin("udSeqDwell").Value);
                 Assert.Equal(10000M, rig.Spin("ud_SeqIdle").Value);
-                Assert.Equal(49M, rig.Spin("ud_SeqStart").Value);
+                Assert.Equal(50M, rig.Spin("ud_SeqStart").Value);
                 rig.Unit.GetSequenceElement(0);
                 Assert.Equal(4000000000u, rig.State.Sequence[0].Frequency10Hz);
                 Assert.Equal(0, rig.State.Sequence[0].PowerLevel);
@@ -178,6 +213,12 @@ namespace RFSynth.Tests
                 string message = rig.MessageOf(() => rig.PickFile(() => rig.Click("btn_SeqLoad"), "openFileDialog1", path));
                 Assert.StartsWith("The sequence file " + path + " could not be read", message);
                 Assert.Equal(2M, rig.Spin("ud_SeqLength").Value);
+
+                // After an empty sequence is opened, Add writes the first entry.
+                File.WriteAllText(path, "Length=0\nDwell=100\nIdle=0\nStart=1\n");
+                rig.PickFile(() => rig.Click("btn_SeqLoad"), "openFileDialog1", path);
+                rig.Click("btn_SeqEnter");
+                Assert.Equal(1M, rig.Spin("ud_SeqLength").Value);
             }
         }
 
