@@ -59,9 +59,9 @@ namespace FenriRix
         public uint IP_Port;
 
         /// <summary>
-        /// Matches the fixed size of the Sequence array below; keep the two in step when resizing.
+        /// The size of the Sequence array below.
         /// </summary>
-        public uint SequenceMaxLength = 50;
+        public uint SequenceMaxLength = Teldenex.SEQUENCE_MAX;
         /// <summary>
         /// default() gives zeroed fields for a struct, or null for a class.
         /// </summary>
@@ -70,6 +70,6 @@ namespace FenriRix
         /// Slots are allocated but start null when Sequence is a class, so readers must check each
         /// entry.
         /// </summary>
-        public Sequence[]  Sequence = new Sequence[50];
+        public Sequence[]  Sequence = new Sequence[Teldenex.SEQUENCE_MAX];
     }
 }

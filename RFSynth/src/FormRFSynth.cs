@@ -2923,12 +2923,12 @@ namespace RFSynth
          if(repeating)
          {
             isStepRepeating = true;
-            TeldenexDevice.SetSequenceControl(130);  // hard coded values due to updatable firmware simulation opt out method.
+            TeldenexDevice.SetSequenceControl(Teldenex.SEQ_REPEAT);
          }
          else
          {
             isStepRepeating = false; // force off for single step 
-            TeldenexDevice.SetSequenceControl(129); // hard coded values due to updatable firmware simulation opt out method.
+            TeldenexDevice.SetSequenceControl(Teldenex.SEQ_ONCE);
          }
          isSequence = true;
          HWConfirmedSweep = false;
@@ -2940,7 +2940,7 @@ namespace RFSynth
           {
               return;
           }
-      TeldenexDevice.SetSequenceControl(0);  // hard coded values due to updatable firmware simulation opt out method.
+      TeldenexDevice.SetSequenceControl(Teldenex.SEQ_STOP);
 
        if (SweepPaused)
          {
@@ -2977,13 +2977,13 @@ namespace RFSynth
             
           if (SweepPaused)
           {
-              TeldenexDevice.SetSequenceControl(131);  // hard coded values due to updatable firmware simulation opt out method. Resume from pause.
+              TeldenexDevice.SetSequenceControl(Teldenex.SEQ_RESUME);
               btn_SeqPause.Text = "Pause";
               SweepPaused = false;
           }
           else
           {
-             TeldenexDevice.SetSequenceControl(160); // hard coded values due to updatable firmware simulation opt out method. Pause operation.
+             TeldenexDevice.SetSequenceControl(Teldenex.SEQ_PAUSE);
              btn_SeqPause.Text = "Resume";
              SweepPaused = true;
           }
@@ -3243,9 +3243,9 @@ namespace RFSynth
                       mSequenceIO.DwellTime = (uint)(udSeqDwell.Value * 1000);
                       mSequenceIO.IdleTime = (uint)(ud_SeqIdle.Value * 1000);
                       mSequenceIO.SequenceStart = (uint)ud_SeqStart.Value;
-                      // Clears a fixed 50 slots in the export buffer before copying the first
+                      // Clears every slot of the export buffer before copying the first
                       // SequenceLength entries.
-                      for (i = 0; i < 50; i++)
+                      for (i = 0; i < Teldenex.SEQUENCE_MAX; i++)
                       {
                           mSequenceIO.mSeq[(int)i].Frequency10Hz = 0;
                           mSequenceIO.mSeq[(int)i].PowerLevel = 0;

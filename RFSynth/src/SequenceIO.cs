@@ -46,7 +46,7 @@ namespace TeldenexMain
                 length = Clamp(ReadHeader(lines, 0, "Length"), 0, Math.Min(size, (uint)seq.Length));
                 dwell = Clamp(ReadHeader(lines, 1, "Dwell"), 10, maxDwell * 1000);
                 idle = Clamp(ReadHeader(lines, 2, "Idle"), 0, maxIdle * 1000);
-                start = Clamp(ReadHeader(lines, 3, "Start"), 1, 50);
+                start = Clamp(ReadHeader(lines, 3, "Start"), 1, Teldenex.SEQUENCE_MAX);
                 for (int i = 0; i < length; i++)
                 {
                     string[] fields = lines[4 + i].Split(',');
