@@ -397,22 +397,22 @@ namespace FenriRix
                     // a sweep is running, so a value of 2 sets both SweepRepeat and SweepActive. A
                     // clear bit 2 means an upward sweep, which is why the sense is inverted.
                     mTeldenexState.Frequency = ReportToDword(buff);
-                    x = (int)(buff[7] & 128);
+                    x = buff[7] & 128;
                     if (x == 0) mTeldenexState.PLL_Locked = false;
                     else mTeldenexState.PLL_Locked = true;
-                    x = (int)(buff[7] & 8);
+                    x = buff[7] & 8;
                     if (x == 0) mTeldenexState.RF_On = false;
                     else mTeldenexState.RF_On = true;
-                    x = (int)(buff[7] & 4);
+                    x = buff[7] & 4;
                     if (x == 0) mTeldenexState.SweepDirection = true;
                     else mTeldenexState.SweepDirection = false;
-                    x = (int)(buff[7] & 2);
+                    x = buff[7] & 2;
                     if (x == 0) mTeldenexState.SweepRepeat = false;
                     else mTeldenexState.SweepRepeat = true;
-                    x = (int)(buff[7] & 64);
+                    x = buff[7] & 64;
                     if (x == 0) mTeldenexState.ParamsChanged = false;
                     else mTeldenexState.ParamsChanged = true;
-                    x = (int)(buff[7] & 3);
+                    x = buff[7] & 3;
                     if (x == 0) mTeldenexState.SweepActive = false;
                     else mTeldenexState.SweepActive = true;
                     mTeldenexState.PowerLevel = buff[8];
@@ -439,27 +439,27 @@ namespace FenriRix
                         mTeldenexState.Frequency_R10Hz *= 10;     // BLX firmware older than 0307 produces 1 Hz Output rather than 10 Hz
                     }
 
-                    x = (int)(buff[7] & 128);
+                    x = buff[7] & 128;
                     if (x == 0) mTeldenexState.PLL_Locked = false;
                     else mTeldenexState.PLL_Locked = true;
                     // In DSSStatus, RF on is bit 4 rather than bit 3, because bit 3 is taken by
                     // the bidirectional flag.
-                    x = (int)(buff[7] & 16);
+                    x = buff[7] & 16;
                     if (x == 0) mTeldenexState.RF_On = false;
                     else mTeldenexState.RF_On = true;
-                    x = (int)(buff[7] & 8);
+                    x = buff[7] & 8;
                     if (x == 0) mTeldenexState.SweepBidirectional = false;
                     else mTeldenexState.SweepBidirectional = true;
-                    x = (int)(buff[7] & 4);
+                    x = buff[7] & 4;
                     if (x == 0) mTeldenexState.SweepDirection = true;
                     else mTeldenexState.SweepDirection = false;
-                    x = (int)(buff[7] & 2);
+                    x = buff[7] & 2;
                     if (x == 0) mTeldenexState.SweepRepeat = false;
                     else mTeldenexState.SweepRepeat = true;
-                    x = (int)(buff[7] & 64);
+                    x = buff[7] & 64;
                     if (x == 0) mTeldenexState.ParamsChanged = false;
                     else mTeldenexState.ParamsChanged = true;
-                    x = (int)(buff[7] & 3);
+                    x = buff[7] & 3;
                     if (x == 0) mTeldenexState.SweepActive = false;
                     else mTeldenexState.SweepActive = true;
                     // These models report power in half-size units, so the byte is doubled; for
@@ -534,7 +534,7 @@ namespace FenriRix
                     break;
 
                 case InputReport.RFMute:
-                    x = (int)buff[3];
+                    x = buff[3];
                     if (x == 0) mTeldenexState.RF_On = false;
                     else mTeldenexState.RF_On = true;
                     mReadDone.Set();
@@ -542,7 +542,7 @@ namespace FenriRix
                     break;
 
                 case InputReport.IntOsc:
-                    x = (int)buff[3];
+                    x = buff[3];
                     if (x == 0) mTeldenexState.Use_Internal_Reference = false;
                     else mTeldenexState.Use_Internal_Reference = true;
                     mReadDone.Set();
@@ -550,7 +550,7 @@ namespace FenriRix
                     break;
 
                 case InputReport.ExtSweepMode:
-                    x = (int)buff[3];
+                    x = buff[3];
                     if (x == 0) mTeldenexState.Use_Internal_SweepTrigger = true;
                     else mTeldenexState.Use_Internal_SweepTrigger = false;
                     mReadDone.Set();
@@ -558,19 +558,19 @@ namespace FenriRix
                     break;
 
                 case InputReport.DSSPMode:
-                    x = (int)(buff[3] & 2);
+                    x = buff[3] & 2;
                     if (x == 0) mTeldenexState.Use_External_Pulse = false;
                     else mTeldenexState.Use_External_Pulse = true;
-                    x = (int)(buff[3] & 1);
+                    x = buff[3] & 1;
                     if (x == 0) mTeldenexState.PulseMode = false;
                     else mTeldenexState.PulseMode = true;
-                    x = (int)(buff[3] & 128);
+                    x = buff[3] & 128;
                     // Bit 7 is inverted: a clear bit means pulse modulation is available. Bit 6
                     // marks external sweep support, and ReadUserSettings reads that flag before it
                     // asks for ExtSweepMode.
                     if (x == 0) mTeldenexState.PulseEnabled = true;
                     else mTeldenexState.PulseEnabled = false;
-                    x = (int)(buff[3] & 64);
+                    x = buff[3] & 64;
                     if (x == 0) mTeldenexState.ExternalSweepEnabled = false;
                     else mTeldenexState.ExternalSweepEnabled = true; ;
                     mReadDone.Set();
@@ -645,9 +645,9 @@ namespace FenriRix
                     break;
 
                 case InputReport.SerNum:
-                    long var = (long)ReportToDword(buff);
-                    mTeldenexState.RFDevParameters.DevSerialNumber = (uint)var;
-                    mTeldenexState.RFDevParameters.VnxSerialNumber = var.ToString();
+                    long serialNumber = ReportToDword(buff);
+                    mTeldenexState.RFDevParameters.DevSerialNumber = (uint)serialNumber;
+                    mTeldenexState.RFDevParameters.VnxSerialNumber = serialNumber.ToString();
                     mReadDone.Set();
                     Debug.WriteLine("Serial Number: " + mTeldenexState.RFDevParameters.VnxSerialNumber);
                     break;
@@ -660,7 +660,7 @@ namespace FenriRix
                     Debug.WriteLine("SW Version: " + mTeldenexState.RFDevParameters.VnxSwversion);
                     break;
                 case InputReport.SeqCount:
-                    mTeldenexState.SequenceLength = (uint)ReportToUInt32(buff);
+                    mTeldenexState.SequenceLength = ReportToUInt32(buff);
                     // Clamped so that ReadUserSettings never loops past the SEQUENCE_MAX-entry
                     // table. A reply of 80, for example, is stored as 50.
                     if(mTeldenexState.SequenceLength>SEQUENCE_MAX) mTeldenexState.SequenceLength = SEQUENCE_MAX;
@@ -673,7 +673,7 @@ namespace FenriRix
                     // bad reply overwrites the last slot instead of throwing.
                     y = buff[8] & 127;
                     if(y >= SEQUENCE_MAX) y = SEQUENCE_MAX - 1;
-                    mTeldenexState.Sequence[y].Frequency10Hz = (uint)ReportToUInt32(buff);
+                    mTeldenexState.Sequence[y].Frequency10Hz = ReportToUInt32(buff);
                     mTeldenexState.Sequence[y].PowerLevel = buff[7];
                     if((buff[8]&128)==0)
                     {
@@ -699,7 +699,7 @@ namespace FenriRix
                     Debug.WriteLine("Sequence Idle Query Report: " + report.ToString() + " Value: " + mTeldenexState.SequenceIdle.ToString());
                     break;
                 case InputReport.SeqStart:
-                    mTeldenexState.SequenceStart = (uint)ReportToUInt32(buff);
+                    mTeldenexState.SequenceStart = ReportToUInt32(buff);
                     // The start index is clamped to the last valid slot, 49.
                     if(mTeldenexState.SequenceStart> (SEQUENCE_MAX-1)) mTeldenexState.SequenceStart = (SEQUENCE_MAX-1);
                     mReadDone.Set();
@@ -739,7 +739,7 @@ namespace FenriRix
                     Debug.WriteLine("MAC Address Query Report: " + report.ToString() + " Value: " + mTeldenexState.RFDevParameters.MAC_Address.ToString("X12"));
                     break;
                 case InputReport.IPMode:
-                    x = (int)buff[3];
+                    x = buff[3];
                     if (x == 0) mTeldenexState.UseDHCP = false;
                     else mTeldenexState.UseDHCP = true;
                     mReadDone.Set();
@@ -1456,7 +1456,7 @@ namespace FenriRix
         public void SetFrequencyRes10Hz(uint frequency_res10hz)
         {
             ClearReport();
-            mBuff[1] = (byte)(VNX_DSS_FREQUENCY | VNX_SET);
+            mBuff[1] = VNX_DSS_FREQUENCY | VNX_SET;
             Uint32ToReport(frequency_res10hz);
             WriteReport();
             Debug.WriteLine("Setting DSS Frequency (10Hz resolution): " + frequency_res10hz.ToString());
@@ -1466,7 +1466,7 @@ namespace FenriRix
         public void GetFrequencyRes10Hz()
         {
             ClearReport();
-            mBuff[1] = (byte)(VNX_DSS_FREQUENCY);
+            mBuff[1] = VNX_DSS_FREQUENCY;
             WriteReport();
             if (mReadDone.WaitOne(2500, false) == false) Debug.WriteLine("Timeout reading Frequency from Teldenex DSS HW ");
         }
@@ -1476,7 +1476,7 @@ namespace FenriRix
         public void SetFStartRes10Hz(uint startfrequency_res10hz)
         {
             ClearReport();
-            mBuff[1] = (byte)(VNX_DSS_FSTART | VNX_SET);
+            mBuff[1] = VNX_DSS_FSTART | VNX_SET;
             Uint32ToReport(startfrequency_res10hz);
             WriteReport();
             Debug.WriteLine("Setting DSS Sweep Start Frequency (10Hz resolution): " + startfrequency_res10hz.ToString());
@@ -1486,7 +1486,7 @@ namespace FenriRix
         public void GetFStartRes10Hz()
         {
             ClearReport();
-            mBuff[1] = (byte)(VNX_DSS_FSTART);
+            mBuff[1] = VNX_DSS_FSTART;
             WriteReport();
             if (mReadDone.WaitOne(2500, false) == false) Debug.WriteLine("Timeout reading Sweep Start Frequency from Teldenex DSS HW ");
         }
@@ -1496,7 +1496,7 @@ namespace FenriRix
         public void SetFStopRes10Hz(uint stopfrequency_res10hz)
         {
             ClearReport();
-            mBuff[1] = (byte)(VNX_DSS_FSTOP | VNX_SET);
+            mBuff[1] = VNX_DSS_FSTOP | VNX_SET;
             Uint32ToReport(stopfrequency_res10hz);
             WriteReport();
             Debug.WriteLine("Setting DSS Sweep Stop Frequency (10Hz resolution): " + stopfrequency_res10hz.ToString());
@@ -1506,7 +1506,7 @@ namespace FenriRix
         public void GetFStopFreqRes10Hz()
         {
             ClearReport();
-            mBuff[1] = (byte)(VNX_DSS_FSTOP);
+            mBuff[1] = VNX_DSS_FSTOP;
             WriteReport();
             if (mReadDone.WaitOne(2500, false) == false) Debug.WriteLine("Timeout reading DSS sweep stop frequency from Teldenex DSS HW ");
         }
@@ -1516,7 +1516,7 @@ namespace FenriRix
         public void SetSweepTime(int sweeptime)
         {
             ClearReport();
-            mBuff[1] = (byte)(VNX_DSS_SWPTIME | VNX_SET);
+            mBuff[1] = VNX_DSS_SWPTIME | VNX_SET;
             DwordToReport(sweeptime);
             WriteReport();
             Debug.WriteLine("Setting DSS sweep time (1 ms resolution, 100ms minimum): " + sweeptime.ToString());
@@ -1526,7 +1526,7 @@ namespace FenriRix
         public void GetSweepTime()
         {
             ClearReport();
-            mBuff[1] = (byte)(VNX_DSS_SWPTIME);
+            mBuff[1] = VNX_DSS_SWPTIME;
             WriteReport();
             if (mReadDone.WaitOne(2500, false) == false) Debug.WriteLine("Timeout reading sweep time from Teldenex DSS HW ");
         }
@@ -1534,7 +1534,7 @@ namespace FenriRix
         public void SetSweepIdleTime(int idletime)
         {
             ClearReport();
-            mBuff[1] = (byte)(VNX_BLX_IDLE | VNX_SET);
+            mBuff[1] = VNX_BLX_IDLE | VNX_SET;
             DwordToReport(idletime);
             WriteReport();
             Debug.WriteLine("Setting BLX sweep idle time (1 ms resolution, 0 ms minimum): " + idletime.ToString());
@@ -1544,7 +1544,7 @@ namespace FenriRix
         public void GetSweepIdleTime()
         {
             ClearReport();
-            mBuff[1] = (byte)(VNX_BLX_IDLE);
+            mBuff[1] = VNX_BLX_IDLE;
             WriteReport();
             if (mReadDone.WaitOne(2500, false) == false) Debug.WriteLine("Timeout reading sweep idle time from BLX HW ");
         }
@@ -1553,7 +1553,7 @@ namespace FenriRix
         public void SetPulseOnTime(int ontime)
         {
             ClearReport();
-            mBuff[1] = (byte)(VNX_ONTIME | VNX_SET);
+            mBuff[1] = VNX_ONTIME | VNX_SET;
             DwordToReport(ontime);
             WriteReport();
             Debug.WriteLine("Setting DSS Pulse on time: " + ontime.ToString());
@@ -1563,7 +1563,7 @@ namespace FenriRix
         public void GetPulseOnTime()
         {
             ClearReport();
-            mBuff[1] = (byte)(VNX_ONTIME);
+            mBuff[1] = VNX_ONTIME;
             WriteReport();
             if (mReadDone.WaitOne(2500, false) == false) Debug.WriteLine("Timeout reading pulse on time from Teldenex DSS HW ");
         }
@@ -1572,7 +1572,7 @@ namespace FenriRix
         public void SetPulseOffTime(int offtime)
         {
             ClearReport();
-            mBuff[1] = (byte)(VNX_OFFTIME | VNX_SET);
+            mBuff[1] = VNX_OFFTIME | VNX_SET;
             DwordToReport(offtime);
             WriteReport();
             Debug.WriteLine("Setting DSS Pulse Off Time: " + offtime.ToString());
@@ -1582,7 +1582,7 @@ namespace FenriRix
         public void GetPulseOffTime()
         {
             ClearReport();
-            mBuff[1] = (byte)(VNX_OFFTIME);
+            mBuff[1] = VNX_OFFTIME;
             WriteReport();
             if (mReadDone.WaitOne(2500, false) == false) Debug.WriteLine("Timeout reading pulse off time from Teldenex DSS HW ");
         }
@@ -1591,7 +1591,7 @@ namespace FenriRix
         public void SetPulseMode(bool pwm_mode, bool pwm_ext_source)
         {
             ClearReport();
-            mBuff[1] = (byte)(VNX_PULSE_MODE | VNX_SET);
+            mBuff[1] = VNX_PULSE_MODE | VNX_SET;
             mBuff[2] = 0x01;
             if (pwm_mode == true)
             {
@@ -1625,7 +1625,7 @@ namespace FenriRix
         {
             Debug.WriteLine("Sending Pulse Mode Query Report: ");
             ClearReport();
-            mBuff[1] = (byte)(VNX_PULSE_MODE);
+            mBuff[1] = VNX_PULSE_MODE;
             WriteReport();
             if (mReadDone.WaitOne(2500, false) == false) Debug.WriteLine("Timeout reading pulse modulation mode from Teldenex DSS HW ");
         }
@@ -1639,7 +1639,7 @@ namespace FenriRix
         {
             mTeldenexState.IP_Address = Address;
             ClearReport();
-            mBuff[1] = (byte)(VNX_IPADDR | VNX_SET);
+            mBuff[1] = VNX_IPADDR | VNX_SET;
             Uint32ToReport(Address);
             WriteReport();
             Debug.WriteLine("Setting IP Address to: " + Address.ToString("X"));
@@ -1651,7 +1651,7 @@ namespace FenriRix
         {
             mTeldenexState.IP_Subnetmask = Address;
             ClearReport();
-            mBuff[1] = (byte)(VNX_IPMASK | VNX_SET);
+            mBuff[1] = VNX_IPMASK | VNX_SET;
             Uint32ToReport(Address);
             WriteReport();
             Debug.WriteLine("Setting IP Subnet Mask to: " + Address.ToString("X"));
@@ -1663,7 +1663,7 @@ namespace FenriRix
         {
             mTeldenexState.IP_Gateway = Address;
             ClearReport();
-            mBuff[1] = (byte)(VNX_IPGW | VNX_SET);
+            mBuff[1] = VNX_IPGW | VNX_SET;
             Uint32ToReport(Address);
             WriteReport();
             Debug.WriteLine("Setting IP Gateway Address to: " + Address.ToString("X"));
@@ -1675,7 +1675,7 @@ namespace FenriRix
         {
             mTeldenexState.IP_Port = port;
             ClearReport();
-            mBuff[1] = (byte)(VNX_IPPORT | VNX_SET);
+            mBuff[1] = VNX_IPPORT | VNX_SET;
             Uint32ToReport(port);
             WriteReport();
             Debug.WriteLine("Setting HTTP Port Configuration to: " + port.ToString("X"));
@@ -1687,7 +1687,7 @@ namespace FenriRix
         {
             mTeldenexState.UseDHCP = enable;
             ClearReport();
-            mBuff[1] = (byte)(VNX_IPMODE | VNX_SET);
+            mBuff[1] = VNX_IPMODE | VNX_SET;
             mBuff[2] = 0x01;
             if (enable)
             {
@@ -1707,7 +1707,7 @@ namespace FenriRix
             ClearReport();
             // The network values are only sent here. The device applies them after this
             // reconfigure command.
-            mBuff[1] = (byte)(VNX_NETRECFG | VNX_SET);
+            mBuff[1] = VNX_NETRECFG | VNX_SET;
             mBuff[2] = 0x01;
             WriteReport();
             Debug.WriteLine("Saving IP parameters: ");
@@ -1742,7 +1742,7 @@ namespace FenriRix
         
         {
             ClearReport();
-            mBuff[1] = (byte)(VNX_MACADDR);
+            mBuff[1] = VNX_MACADDR;
             WriteReport();
             Debug.WriteLine("Sending Mac Address Request");
             if (mReadDone.WaitOne(2500, false) == false) Debug.WriteLine("Timeout reading Mac address from Teldenex HW ");
@@ -1754,7 +1754,7 @@ namespace FenriRix
 
         {
             ClearReport();
-            mBuff[1] = (byte)(VNX_IPADDR);
+            mBuff[1] = VNX_IPADDR;
             WriteReport();
             Debug.WriteLine("Sending IP Address Request");
             if (mReadDone.WaitOne(2500, false) == false) Debug.WriteLine("Timeout reading IP address from Teldenex HW ");
@@ -1765,7 +1765,7 @@ namespace FenriRix
 
         {
             ClearReport();
-            mBuff[1] = (byte)(VNX_IPMASK);
+            mBuff[1] = VNX_IPMASK;
             WriteReport();
             Debug.WriteLine("Sending IP Address Mask Request");
             if (mReadDone.WaitOne(2500, false) == false) Debug.WriteLine("Timeout reading IP address mask from Teldenex HW ");
@@ -1777,7 +1777,7 @@ namespace FenriRix
 
         {
             ClearReport();
-            mBuff[1] = (byte)(VNX_IPGW);
+            mBuff[1] = VNX_IPGW;
             WriteReport();
             Debug.WriteLine("Sending IP Gateway Address Request");
             if (mReadDone.WaitOne(2500, false) == false) Debug.WriteLine("Timeout reading IP gateway address from Teldenex HW ");
@@ -1789,7 +1789,7 @@ namespace FenriRix
 
         {
             ClearReport();
-            mBuff[1] = (byte)(VNX_IPPORT);
+            mBuff[1] = VNX_IPPORT;
             WriteReport();
             Debug.WriteLine("Sending HTTP Port Address Request");
             if (mReadDone.WaitOne(2500, false) == false) Debug.WriteLine("Timeout reading Http Port Information from Teldenex HW ");
@@ -1800,7 +1800,7 @@ namespace FenriRix
         public void ReadDHCPMode()
         {
             ClearReport();
-            mBuff[1] = (byte)(VNX_IPMODE);
+            mBuff[1] = VNX_IPMODE;
             WriteReport();
             Debug.WriteLine("Sending DHCP/Static IP mode Request");
             if (mReadDone.WaitOne(2500, false) == false) Debug.WriteLine("Timeout reading DHCP/Static IP mode from Teldenex HW ");
@@ -1813,7 +1813,7 @@ namespace FenriRix
         public void SetSequenceDwellTime(int dwelltime)
         {
             ClearReport();
-            mBuff[1] = (byte)(VNX_PROFILEDWELL | VNX_SET);
+            mBuff[1] = VNX_PROFILEDWELL | VNX_SET;
             DwordToReport(dwelltime);
             WriteReport();
             Debug.WriteLine("Setting Seq dwell time (1 ms resolution, 10ms minimum): " + dwelltime.ToString());
@@ -1823,7 +1823,7 @@ namespace FenriRix
         public void GetSequenceDwellTime()
         {
             ClearReport();
-            mBuff[1] = (byte)(VNX_PROFILEDWELL);
+            mBuff[1] = VNX_PROFILEDWELL;
             WriteReport();
             if (mReadDone.WaitOne(2500, false) == false) Debug.WriteLine("Timeout reading sequence dwell time from BLX HW ");
         }
@@ -1831,7 +1831,7 @@ namespace FenriRix
         public void SetSequenceIdleTime(int idletime)
         {
             ClearReport();
-            mBuff[1] = (byte)(VNX_PROFILEIDLE | VNX_SET);
+            mBuff[1] = VNX_PROFILEIDLE | VNX_SET;
             DwordToReport(idletime);
             WriteReport();
             Debug.WriteLine("Setting BLX sequence idle time (1 ms resolution, 0 ms minimum): " + idletime.ToString());
@@ -1841,7 +1841,7 @@ namespace FenriRix
         public void GetSequenceIdleTime()
         {
             ClearReport();
-            mBuff[1] = (byte)(VNX_PROFILEIDLE);
+            mBuff[1] = VNX_PROFILEIDLE;
             WriteReport();
             if (mReadDone.WaitOne(2500, false) == false) Debug.WriteLine("Timeout reading sequence idle time from BLX HW ");
         }
@@ -1851,7 +1851,7 @@ namespace FenriRix
             // The limit is SequenceMaxLength on the state object, not SEQUENCE_MAX, so these two
             // values can differ.
             if(count > mTeldenexState.SequenceMaxLength) count = mTeldenexState.SequenceMaxLength;
-            mBuff[1] = (byte)(VNX_PROFILECOUNT | VNX_SET);
+            mBuff[1] = VNX_PROFILECOUNT | VNX_SET;
             Uint32ToReport(count);
             WriteReport();
             Debug.WriteLine("Setting BLX sequence count " + count.ToString());
@@ -1861,7 +1861,7 @@ namespace FenriRix
         public void GetSequenceCount()
         {
             ClearReport();
-            mBuff[1] = (byte)(VNX_PROFILECOUNT);
+            mBuff[1] = VNX_PROFILECOUNT;
             WriteReport();
             if (mReadDone.WaitOne(2500, false) == false) Debug.WriteLine("Timeout reading sequence idle time from BLX HW ");
         }
@@ -1872,7 +1872,7 @@ namespace FenriRix
             // When SequenceMaxLength is 0, the unsigned subtraction wraps to uint.MaxValue and the
             // clamp has no effect.
             if(start > (mTeldenexState.SequenceMaxLength-1)) start = (mTeldenexState.SequenceMaxLength-1);
-            mBuff[1] = (byte)(VNX_PROFILESTART | VNX_SET);
+            mBuff[1] = VNX_PROFILESTART | VNX_SET;
             Uint32ToReport(start);
             WriteReport();
             Debug.WriteLine("Setting BLX sequence start " + start.ToString());
@@ -1882,7 +1882,7 @@ namespace FenriRix
         public void GetSequenceStart()
         {
             ClearReport();
-            mBuff[1] = (byte)(VNX_PROFILESTART);
+            mBuff[1] = VNX_PROFILESTART;
             WriteReport();
             if (mReadDone.WaitOne(2500, false) == false) Debug.WriteLine("Timeout reading sequence idle time from BLX HW ");
         }
@@ -1893,7 +1893,7 @@ namespace FenriRix
             // only after the write, using the same index.
             if(index > mTeldenexState.SequenceMaxLength-1) return;
             ClearReport();
-            mBuff[1] = (byte)(VNX_SETPROFILE | VNX_SET);
+            mBuff[1] = VNX_SETPROFILE | VNX_SET;
             Uint32ToReport(frequency);
             mBuff[7] = (byte)power;
             // The index shares byte 8 with the power-control flag in bit 7, so only indexes 0..127
@@ -1912,7 +1912,7 @@ namespace FenriRix
         {
             if(index > mTeldenexState.SequenceMaxLength-1) return;
             ClearReport();
-            mBuff[1] = (byte)(VNX_SETPROFILE);
+            mBuff[1] = VNX_SETPROFILE;
             mBuff[8] = (byte)index;
             WriteReport();
             if (mReadDone.WaitOne(2500, false) == false) Debug.WriteLine("Timeout reading sequence entry from BLX HW ");
@@ -2007,7 +2007,7 @@ namespace FenriRix
             uint byte3 = buff[6];
             byte3 &= 0xFF;
             byte3 <<= 24;
-            return (uint)(byte0 | byte1 | byte2 | byte3);
+            return (byte0 | byte1 | byte2 | byte3);
         }
 
         /*********************[ WriteReport ]***********************/
