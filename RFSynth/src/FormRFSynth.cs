@@ -75,7 +75,6 @@ namespace RFSynth
        /// 1000 in ms units and 1 in µs units, so Value times PScale is always µs.
        /// </summary>
        private decimal PScale = 1000;
-       private decimal tempvalue;
        private bool   PM_Init = true;
        /// <summary>
        /// Crossover frequency in MHz; 0 means the model has none.
@@ -403,15 +402,13 @@ namespace RFSynth
         ntbFreq = new NumericEntryTextBox("Frequency Step Size", 0.0001, 20000.0, 0.0001, "MHz");
          ntbFreq.Parent = this.pnlFreqSetting;
          ntbFreq.Location = new System.Drawing.Point(rbOther.Right + 1,rbOther.Top);
-         tempvalue = (decimal) 0.001;
-         ntbFreq.Text = tempvalue.ToString("F3", CultureInfo.CurrentCulture);
+         ntbFreq.Text = 0.001M.ToString("F3", CultureInfo.CurrentCulture);
          ntbFreq.Validated += new System.EventHandler(this.CheckDoubleInput);
       
          ntbPower = new NumericEntryTextBox("Power Step Size", 0.5, 40.0, 0.5, "dBm");
          ntbPower.Parent = this.pnlPower;
          ntbPower.Location = new System.Drawing.Point(rbPowOther.Right+1,rbPowOther.Top);
-         tempvalue = (decimal) 0.5;
-         ntbPower.Text = tempvalue.ToString("F1", CultureInfo.CurrentCulture);
+         ntbPower.Text = 0.5M.ToString("F1", CultureInfo.CurrentCulture);
          ntbPower.Width -= 8;
          ntbPower.TextChanged += new System.EventHandler(this.CheckDoubleInput);
 
@@ -680,8 +677,7 @@ namespace RFSynth
       {
         ToolStripMenuItem tmp_menu_item = (ToolStripMenuItem)sender;
 
-        bool old_ref_val = mTeldenexState.Use_External_Pulse; 
-        bool new_ref_val = !(old_ref_val); 
+        bool new_ref_val = !(mTeldenexState.Use_External_Pulse); 
         // Pulse on/off is kept and only the source toggles. Setting PWM_ExtControl raises its
         // handler, which sends the setting again.
         TeldenexDevice.SetPulseMode(mTeldenexState.PulseMode, new_ref_val);
@@ -1546,7 +1542,7 @@ namespace RFSynth
             ChirpEnd_MHz.Value   = StartFEnd;
             // Chirp length is in 48 MHz ticks, so 240 ticks is 5 µs. Outside the range of above 1
             // up to 5000 µs it is reset to 5 µs and sent as 240 with the timebase flag.
-            decimal tempTimeTics = (decimal) (TeldenexDevice.TeldenexState.ChirpLength)/48.0M;
+            decimal tempTimeTics = TeldenexDevice.TeldenexState.ChirpLength/48.0M;
 
             if ((tempTimeTics > 1.0M)  && (tempTimeTics <= 5000.0M))
             {
@@ -1555,12 +1551,10 @@ namespace RFSynth
             else
             {
                 ChirpLength.Value = 5.0M;
-                uint temp1 = (uint) (ChirpLength.Value * 48.0M);
-                TeldenexDevice.SetChirpLength((temp1 | PM48Mhz));
+                TeldenexDevice.SetChirpLength((uint) (ChirpLength.Value * 48.0M) | PM48Mhz);
             }
 
-            temp = (decimal) TeldenexDevice.TeldenexState.ChirpRepeatRate;
-            Chirp_RepeatTime.Value = temp;
+            Chirp_RepeatTime.Value = TeldenexDevice.TeldenexState.ChirpRepeatRate;
          }
          else
          {
@@ -1619,7 +1613,7 @@ namespace RFSynth
          // In the device on time, the low 28 bits hold the count and the top four hold the
          // timebase flag. Any flag bit means 48 MHz counts. Example: 0x10000000 | 24000 in ms
          // units reads as 24000 / 48 / 1000 = 0.5 ms.
-         temp = (decimal) ((TeldenexDevice.TeldenexState.OnTime ) & 0x0fffffff);
+         temp = TeldenexDevice.TeldenexState.OnTime & 0x0fffffff;
          PM_Enable = (uint)((TeldenexDevice.TeldenexState.OnTime) & 0xf0000000);
          if (PM_Enable != 0)
          {
@@ -1647,7 +1641,7 @@ namespace RFSynth
          }
 
          OffTime_uS = 0;
-         temp  = (decimal) (TeldenexDevice.TeldenexState.OffTime);
+         temp  = TeldenexDevice.TeldenexState.OffTime;
          // The off time has no flag of its own, so it is converted with the timebase taken from
          // the on time.
          if ((PM_Scale & PM48Mhz) != 0)
@@ -1885,8 +1879,7 @@ namespace RFSynth
                 checkBox1.Checked = false;
             }
 
-            decimal ip_port = (decimal)TeldenexDevice.TeldenexState.IP_Port;
-            httpporttxt.Value = ip_port;
+            httpporttxt.Value = TeldenexDevice.TeldenexState.IP_Port;
 
                 // IPTabShowing is static and starts true with the tab present. The tab is removed
                 // once for a device without Ethernet and added back when one with Ethernet
@@ -1930,8 +1923,7 @@ namespace RFSynth
         udPower.Value = 0.0M;
         udDwell.Value   = 1.0M;
         udFreq.Increment = 0.0001M;
-        tempvalue = udFreq.Increment;
-        ntbFreq.Text = tempvalue.ToString("F4", CultureInfo.CurrentCulture);
+        ntbFreq.Text = udFreq.Increment.ToString("F4", CultureInfo.CurrentCulture);
        pwm_OnTime.Value = 1.0M;
        pwm_RepTime.Value =2.0M;
        pmod_ms.Checked = true;
@@ -2144,12 +2136,12 @@ namespace RFSynth
 
         // This is read before pulse mode is forced off below, so the last SetPulseMode call puts
         // back the mode the device had.
-        bool pulsemode = (bool) mTeldenexState.PulseMode;
+        bool pulsemode = mTeldenexState.PulseMode;
 
 
        TeldenexDevice.SetPulseMode(false, mTeldenexState.Use_External_Pulse); // force off state for programming
 
-         ontime =  (uint)(ontime_user | PM_Scale);  // Timebase select 
+         ontime =  ontime_user | PM_Scale;  // Timebase select 
          TeldenexDevice.SetPulseOnTime( (int) ontime); 
 
         // reptime and the on count are unsigned, so this test can match only when they are equal.
@@ -2163,7 +2155,7 @@ namespace RFSynth
 
          // Only the low 28 bits of the on count are used. In the on time, the bits above them
          // carry the timebase flag.
-         offtime = (uint)(reptime - (uint)((int)ontime_user & 0x0fffffff));  // ontime is scale value in MSB
+         offtime = reptime - (ontime_user & 0x0fffffff);  // ontime is scale value in MSB
 
          TeldenexDevice.SetPulseOffTime((int) offtime);
 
@@ -2232,7 +2224,7 @@ namespace RFSynth
         }
 
 
-        bool pulsemode = (bool) mTeldenexState.PulseMode;
+        bool pulsemode = mTeldenexState.PulseMode;
 
         TeldenexDevice.SetPulseMode(false, mTeldenexState.Use_External_Pulse); // force off state for programming
 
@@ -2244,7 +2236,7 @@ namespace RFSynth
 
          // Only the on time carries the timebase flag. InitializeFromDevice reads the off time
          // with the timebase found in the on time.
-         ontime =  (uint)(ontime_user | PM_Scale);  // Timebase select for set routine
+         ontime =  ontime_user | PM_Scale;  // Timebase select for set routine
          TeldenexDevice.SetPulseOnTime( (int) ontime);
 
          TeldenexDevice.SetPulseMode(pulsemode, mTeldenexState.Use_External_Pulse);
@@ -2425,7 +2417,7 @@ namespace RFSynth
         }
 
 
-        bool pulsemode = (bool) mTeldenexState.PulseMode;
+        bool pulsemode = mTeldenexState.PulseMode;
 
         TeldenexDevice.SetPulseMode(false, mTeldenexState.Use_External_Pulse); // force off state for programming
 
@@ -2433,7 +2425,7 @@ namespace RFSynth
          TeldenexDevice.SetPulseOffTime((int) offtime);
 
 
-         ontime =  (uint)(ontime_user | PM_Scale);  // Timebase select
+         ontime =  ontime_user | PM_Scale;  // Timebase select
          TeldenexDevice.SetPulseOnTime( (int) ontime);
 
          TeldenexDevice.SetPulseMode(pulsemode, mTeldenexState.Use_External_Pulse);
@@ -2624,7 +2616,7 @@ namespace RFSynth
       private void ChirpOnceBtn_Click(object sender, System.EventArgs e)
       {
           // Already set up, so this only triggers another chirp without resending start and end.
-          if ((bool)true == (ChirpParametersSent && ChirpModeActive))
+          if (true == (ChirpParametersSent && ChirpModeActive))
           { 
               TeldenexDevice.TeldenexState.SweepChirpOut = true;
              bool temp_bidi = TeldenexDevice.TeldenexState.SweepBidirectional;
@@ -2764,11 +2756,8 @@ namespace RFSynth
       {
             if(isInitializedFromDevice == true)
             {
-           
-            decimal port = httpporttxt.Value;
-            
             // The control's maximum is 65535, so the ushort cast never truncates.
-            TeldenexDevice.SetHttpPort( (uint) (ushort) port);
+            TeldenexDevice.SetHttpPort( (ushort) httpporttxt.Value);
             }
       }
 
@@ -2792,8 +2781,7 @@ namespace RFSynth
             byte[] ip_bytes;
 
             ip_bytes = IP_Gateway_ctl.GetAddressBytes();
-            new_ip_address = 0;
-            new_ip_address = (uint) ip_bytes[0];
+            new_ip_address = ip_bytes[0];
             new_ip_address = new_ip_address << 8;
             new_ip_address |= ip_bytes[1];
             new_ip_address = new_ip_address << 8;
@@ -2812,8 +2800,7 @@ namespace RFSynth
          byte[] ip_bytes;
 
          ip_bytes = IP_Mask_ctl.GetAddressBytes();
-         new_ip_address = 0;
-         new_ip_address = (uint) ip_bytes[0];
+         new_ip_address = ip_bytes[0];
          new_ip_address = new_ip_address << 8;
          new_ip_address |= ip_bytes[1];
          new_ip_address = new_ip_address << 8;
@@ -2832,8 +2819,7 @@ namespace RFSynth
          byte[] ip_bytes;
 
          ip_bytes = IP_Address_ctl.GetAddressBytes();
-         new_ip_address = 0;
-         new_ip_address = (uint) ip_bytes[0];
+         new_ip_address = ip_bytes[0];
          new_ip_address = new_ip_address << 8;
          new_ip_address |= ip_bytes[1];
          new_ip_address = new_ip_address << 8;
@@ -3090,8 +3076,8 @@ namespace RFSynth
          decimal PSnap = (mTeldenexState.RFDevParameters.MaxPowerLevel / (decimal) 4.0) - 
             (mTeldenexState.Sequence[(int)index].PowerLevel/(decimal)4.0);
 
-         decimal currentMinFrequency = (decimal) mTeldenexState.RFDevParameters.MinimumFrequency/(decimal)10.0;
-         decimal currentMaxFrequency = (decimal) mTeldenexState.RFDevParameters.MaximumFrequency/(decimal)10.0;
+         decimal currentMinFrequency = mTeldenexState.RFDevParameters.MinimumFrequency/(decimal)10.0;
+         decimal currentMaxFrequency = mTeldenexState.RFDevParameters.MaximumFrequency/(decimal)10.0;
 
          // A frequency outside the device range shows as <empty>. A cleared element (frequency 0)
          // shows this way whenever the device minimum is above 0.
@@ -3125,9 +3111,9 @@ namespace RFSynth
          // Integer division puts both sides in whole MHz and drops fractions. Example: 123456780
          // (1234.5678 MHz) gives 1234, and a limit of 10005 (1000.5 MHz) gives 1000, so 1000.2 MHz
          // passes.
-         uint FSnap = mTeldenexState.Sequence[(int)index].Frequency10Hz/(uint)100000;
-         uint currentMinFrequency = mTeldenexState.RFDevParameters.MinimumFrequency / (uint)10;
-         uint currentMaxFrequency = mTeldenexState.RFDevParameters.MaximumFrequency / (uint)10;
+         uint FSnap = mTeldenexState.Sequence[(int)index].Frequency10Hz/100000;
+         uint currentMinFrequency = mTeldenexState.RFDevParameters.MinimumFrequency / 10;
+         uint currentMaxFrequency = mTeldenexState.RFDevParameters.MaximumFrequency / 10;
          if( FSnap >= currentMinFrequency && FSnap <= currentMaxFrequency)
          {
             return true;
@@ -3168,8 +3154,8 @@ namespace RFSynth
 
           // Device limits in 100 kHz units times 10000 give 10 Hz units, the unit of stored
           // elements. Example: 2000 (200 MHz) becomes 20000000.
-          uint FMinCheck = mTeldenexState.RFDevParameters.MinimumFrequency * (uint)10000;
-          uint FMaxCheck = mTeldenexState.RFDevParameters.MaximumFrequency  * (uint)10000;
+          uint FMinCheck = mTeldenexState.RFDevParameters.MinimumFrequency * 10000;
+          uint FMaxCheck = mTeldenexState.RFDevParameters.MaximumFrequency  * 10000;
 
 
        if(openFileDialog1.ShowDialog() == DialogResult.OK )
@@ -3185,8 +3171,8 @@ namespace RFSynth
                                                  FMaxCheck,
                                                  (uint)mTeldenexState.RFDevParameters.MaxPowerLevel);
                       ud_SeqLength.Value = mSequenceIO.SequenceLength;
-                      udSeqDwell.Value = (decimal)mSequenceIO.DwellTime / (decimal)1000.0;
-                      ud_SeqIdle.Value = (decimal)mSequenceIO.IdleTime / (decimal)1000.0;
+                      udSeqDwell.Value = mSequenceIO.DwellTime / (decimal)1000.0;
+                      ud_SeqIdle.Value = mSequenceIO.IdleTime / (decimal)1000.0;
                       ud_SeqStart.Value = mSequenceIO.SequenceStart;
 
                       // The local copy is cleared for all SequenceMaxLength slots first, so slots
