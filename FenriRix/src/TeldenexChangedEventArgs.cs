@@ -10,9 +10,9 @@ namespace FenriRix
     {
         public TeldenexState TeldenexState;
 
-        public TeldenexChangedEventArgs (TeldenexState ws)
+        public TeldenexChangedEventArgs (TeldenexState state)
         {
-            this.TeldenexState = ws;
+            this.TeldenexState = state;
         }
     }
 }

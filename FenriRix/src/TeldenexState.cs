@@ -66,10 +66,6 @@ namespace FenriRix
         /// default() gives zeroed fields for a struct, or null for a class.
         /// </summary>
         public RFDeviceParameters RFDevParameters = default(RFDeviceParameters);
-        /// <summary>
-        /// Slots are allocated but start null when Sequence is a class, so readers must check each
-        /// entry.
-        /// </summary>
         public Sequence[]  Sequence = new Sequence[Teldenex.SEQUENCE_MAX];
     }
 }

@@ -1206,7 +1206,7 @@ namespace RFSynth
       {
          string title;
          decimal FStart;
-         decimal FStop;
+         decimal FStep;
          decimal StartFStart;
          decimal StartFEnd;
          decimal userpower;
@@ -1406,7 +1406,7 @@ namespace RFSynth
          }
 
          FStart = TeldenexDevice.TeldenexState.Frequency_R10Hz / (decimal)100000.0;
-         FStop = TeldenexDevice.TeldenexState.FrequencyStep / (decimal)100000.0;
+         FStep = TeldenexDevice.TeldenexState.FrequencyStep / (decimal)100000.0;
          StartFStart = TeldenexDevice.TeldenexState.SweepStart / (decimal)100000.0;
          StartFEnd = TeldenexDevice.TeldenexState.SweepEnd / (decimal)100000.0;
          DwellTime = TeldenexDevice.TeldenexState.SweepTime / (decimal)1000.0;
@@ -1503,32 +1503,32 @@ namespace RFSynth
 
          // The device step in MHz is matched to a preset within ±0.01, or ±0.001 for 0.1 MHz. A
          // zero step becomes 0.0001 MHz, the smallest value the Other box accepts.
-         if ((FStop > 999.99M) && (FStop < 1000.01M))
+         if ((FStep > 999.99M) && (FStep < 1000.01M))
          {
             rb1000s.PerformClick();
          }  
-         else if ((FStop > 99.99M) && (FStop < 100.01M))
+         else if ((FStep > 99.99M) && (FStep < 100.01M))
          {
             rb100s.PerformClick();
          }
-         else if ((FStop > 9.99M) && (FStop < 10.01M))
+         else if ((FStep > 9.99M) && (FStep < 10.01M))
          {
             rb10s.PerformClick();
          }
-         else if ((FStop > 0.99M) && (FStop < 1.01M))
+         else if ((FStep > 0.99M) && (FStep < 1.01M))
          {
             rb1s.PerformClick();
          }
-         else if ((FStop > 0.099M) && (FStop < 0.101M))
+         else if ((FStep > 0.099M) && (FStep < 0.101M))
          {
             rbTenths.PerformClick();
          }
-         else if (FStop == (decimal)0.0)
+         else if (FStep == (decimal)0.0)
          {
-            FStop = (decimal) 0.0001;
+            FStep = (decimal) 0.0001;
          }
 
-         ntbFreq.Text = FStop.ToString("F4", CultureInfo.CurrentCulture);
+         ntbFreq.Text = FStep.ToString("F4", CultureInfo.CurrentCulture);
          // This runs for every step value. Other therefore ends up selected with the device step,
          // after any preset clicked above. On BLX-403 those preset clicks also write the step to
          // the device.
@@ -1542,11 +1542,11 @@ namespace RFSynth
             ChirpEnd_MHz.Value   = StartFEnd;
             // Chirp length is in 48 MHz ticks, so 240 ticks is 5 µs. Outside the range of above 1
             // up to 5000 µs it is reset to 5 µs and sent as 240 with the timebase flag.
-            decimal tempTimeTics = TeldenexDevice.TeldenexState.ChirpLength/48.0M;
+            decimal ChirpTime_uS = TeldenexDevice.TeldenexState.ChirpLength/48.0M;
 
-            if ((tempTimeTics > 1.0M)  && (tempTimeTics <= 5000.0M))
+            if ((ChirpTime_uS > 1.0M)  && (ChirpTime_uS <= 5000.0M))
             {
-                ChirpLength.Value = tempTimeTics;
+                ChirpLength.Value = ChirpTime_uS;
             }
             else
             {
